@@ -1,0 +1,76 @@
+namespace TimelineExplorer.Forms
+{
+    partial class PowerFilterHelp
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.txtHelp = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // txtHelp
+            // 
+            this.txtHelp.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtHelp.Multiline = true;
+            this.txtHelp.Name = "txtHelp";
+            this.txtHelp.ReadOnly = true;
+            this.txtHelp.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtHelp.TabIndex = 0;
+            this.txtHelp.Text = "Find panel syntax\r\n" +
+                "\r\n" +
+                "Type text in the find panel above the grid; it is applied shortly after you stop typing.\r\n" +
+                "\r\n" +
+                "Behavior\r\n" +
+                "  Filter: only the rows that match stay visible.\r\n" +
+                "  Search: every row stays; the focus moves to matching rows.\r\n" +
+                "\r\n" +
+                "Parser kind\r\n" +
+                "  Mixed: the words are separate terms; a row matches when it holds them.\r\n" +
+                "  Or: a row matches when it holds any of the words.\r\n" +
+                "  And: a row matches when it holds all of the words.\r\n" +
+                "  Exact: the whole text, spaces included, is one term.\r\n" +
+                "\r\n" +
+                "Condition (Or, And and Exact only)\r\n" +
+                "  Contains: the term is anywhere in a cell.\r\n" +
+                "  Starts with: a cell starts with the term.\r\n" +
+                "  Like: the term is a pattern; % stands for any text, _ for one character.\r\n" +
+                "  Equals: a cell is exactly the term.\r\n" +
+                "\r\n" +
+                "Matching ignores case. The filter row under the column headers filters one column by " +
+                "the text typed in it (contains).";
+            // 
+            // PowerFilterHelp
+            // 
+            this.ClientSize = new System.Drawing.Size(560, 440);
+            this.Controls.Add(this.txtHelp);
+            this.Name = "PowerFilterHelp";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Search options help";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TextBox txtHelp;
+    }
+}
