@@ -78,7 +78,7 @@ namespace DevExpress.DataAccess.Excel
             if (SourceOptions.DetectEncoding)
             {
                 // The byte order mark names the encoding; without one, text that is not valid
-                // UTF-8 is read in the system's default code page.
+                // UTF-8 is read as Windows-1252.
                 if (bytes.Length >= 2 && bytes[0] == 0xFF && bytes[1] == 0xFE)
                 {
                     encoding = Encoding.Unicode;
@@ -95,7 +95,7 @@ namespace DevExpress.DataAccess.Excel
                     }
                     catch (DecoderFallbackException)
                     {
-                        encoding = Encoding.Default;
+                        encoding = Encoding.GetEncoding(1252);
                     }
                 }
             }
