@@ -1,6 +1,5 @@
 using System.Windows;
 using DevExpress.Diagram.Core.Native;
-using DevExpress.Utils.Design;
 using DevExpress.Utils.Serializing;
 namespace DevExpress.Diagram.Core {
 	public enum FontStretchKind {
