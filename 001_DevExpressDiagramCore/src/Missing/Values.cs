@@ -36,9 +36,8 @@ namespace DevExpress.Diagram.Core {
 	public sealed class ConnectorType {
 		ConnectorType(string id) { Id = id; }
 		public string Id { get; }
-		public static readonly ConnectorType Straight = new ConnectorType("Straight");
 		public static readonly ConnectorType RightAngle = new ConnectorType("RightAngle");
-		internal static readonly ConnectorType[] All = { Straight, RightAngle };
+		internal static readonly ConnectorType[] All = { RightAngle };
 	}
 }
 namespace DevExpress.Diagram.Core.TypeConverters {
