@@ -5,6 +5,7 @@ using DevExpress.Diagram.Core.InteractiveLayout;
 namespace DevExpress.XtraDiagram {
 	#region internal DiagramBeforeAddNewItemsEventArgs
 	using DiagramBeforeAddNewItemsEvent = Diagram.Core.Native.IDiagramBeforeAddNewItemsEventArgs;
+	using AddingItemInfo = Diagram.Core.Native.AddingItemCore;
 	/// <summary>
 	/// Internal event; the core reads ItemsMoveInfo and may change the list it was given, and reads
 	/// Cancel to stop the add.

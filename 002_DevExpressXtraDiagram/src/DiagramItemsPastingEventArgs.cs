@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using AddingItem = DevExpress.Diagram.Core.Native.AddingItemCore;
 
 namespace DevExpress.XtraDiagram {
 	public class DiagramItemsPastingEventArgs : CancelEventArgs {
