@@ -134,7 +134,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (row < Top) { SetAutoFilter(column, value?.ToString()); return; }
             var h = HandleAt(row - Top);
-            if (!IsDataRow(h) || column.Setter == null) return;
+            if (!IsDataRow(h) || column.Setter == null || !column.Editable) return;
             var type = Nullable.GetUnderlyingType(column.ColumnType) ?? column.ColumnType;
             var v = value == null || type == typeof(object) || type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type);
             column.Setter(_list[_rows[h]], v);
@@ -214,9 +214,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 t.AutoSizeRowsMode = OptionsView.RowAutoHeight && Columns.Any(c => c.ColumnEdit is RepositoryItemMemoEdit)
                     ? DataGridViewAutoSizeRowsMode.DisplayedCells : DataGridViewAutoSizeRowsMode.None;
 
-                if (_shownTop != Top) { t.RowCount = 0; _shownTop = Top; }
-                t.RowCount = _visible.Count + Top;
-                if (Top == 1)
+                if (_shownTop != Top || t.Columns.Count == 0) { t.RowCount = 0; _shownTop = Top; }
+                if (t.Columns.Count > 0) t.RowCount = _visible.Count + Top;
+                if (Top == 1 && t.RowCount > 0)
                 {
                     foreach (var c in Columns.Where(c => c.GridColumnControl is DataGridViewCheckBoxColumn))
                         if (!(t.Rows[0].Cells[c.GridColumnControl.Index] is DataGridViewTextBoxCell)) t.Rows[0].Cells[c.GridColumnControl.Index] = new DataGridViewTextBoxCell();

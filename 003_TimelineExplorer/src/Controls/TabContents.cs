@@ -805,7 +805,6 @@ namespace TimelineExplorer.Controls
                 }
             }
 
-            UpdateColPinMenu();
 
 
             var macbColumn = gridView2.Columns["Macb"];
@@ -822,6 +821,8 @@ namespace TimelineExplorer.Controls
             {
                 gridView2.Columns["Timestomped"].Caption = "SI<FN";
             }
+
+            UpdateColPinMenu();
 
             gridView2.ColumnFilterChanged += (ss, ee) =>
             {
