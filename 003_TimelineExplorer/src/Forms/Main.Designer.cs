@@ -32,12 +32,15 @@ namespace TimelineExplorer.Forms
             this.mnuEdit = new System.Windows.Forms.ToolStripMenuItem("&Edit");
             this.mnuView = new System.Windows.Forms.ToolStripMenuItem("&View");
             this.mnuGo = new System.Windows.Forms.ToolStripMenuItem("&Go");
-            this.miOpen = new System.Windows.Forms.ToolStripMenuItem("&Open...", null, new System.EventHandler(this.miOpen_Click), System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O);
-            this.miCloseTab = new System.Windows.Forms.ToolStripMenuItem("&Close tab", null, new System.EventHandler(this.miCloseTab_Click), System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W);
-            this.miExportExcel = new System.Windows.Forms.ToolStripMenuItem("Export to &Excel...", null, new System.EventHandler(this.miExportExcel_Click), System.Windows.Forms.Keys.None);
-            this.miExportCsv = new System.Windows.Forms.ToolStripMenuItem("Export to C&SV...", null, new System.EventHandler(this.miExportCsv_Click), System.Windows.Forms.Keys.None);
-            this.miSaveLayout = new System.Windows.Forms.ToolStripMenuItem("Save &layout", null, new System.EventHandler(this.miSaveLayout_Click), System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S);
-            this.miExit = new System.Windows.Forms.ToolStripMenuItem("E&xit", null, new System.EventHandler(this.miExit_Click), System.Windows.Forms.Keys.None);
+            this.miOpen = new System.Windows.Forms.ToolStripMenuItem("&Open...", null, new System.EventHandler(this.miOpen_Click));
+            this.miOpen.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O;
+            this.miCloseTab = new System.Windows.Forms.ToolStripMenuItem("&Close tab", null, new System.EventHandler(this.miCloseTab_Click));
+            this.miCloseTab.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W;
+            this.miExportExcel = new System.Windows.Forms.ToolStripMenuItem("Export to &Excel...", null, new System.EventHandler(this.miExportExcel_Click));
+            this.miExportCsv = new System.Windows.Forms.ToolStripMenuItem("Export to C&SV...", null, new System.EventHandler(this.miExportCsv_Click));
+            this.miSaveLayout = new System.Windows.Forms.ToolStripMenuItem("Save &layout", null, new System.EventHandler(this.miSaveLayout_Click));
+            this.miSaveLayout.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
+            this.miExit = new System.Windows.Forms.ToolStripMenuItem("E&xit", null, new System.EventHandler(this.miExit_Click));
             this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.miOpen,
                 this.miCloseTab,
@@ -47,12 +50,16 @@ namespace TimelineExplorer.Forms
                 this.miSaveLayout,
                 new System.Windows.Forms.ToolStripSeparator(),
                 this.miExit});
-            this.miCopy = new System.Windows.Forms.ToolStripMenuItem("&Copy", null, new System.EventHandler(this.miCopy_Click), System.Windows.Forms.Keys.None);
-            this.miTagRows = new System.Windows.Forms.ToolStripMenuItem("&Tag/untag selected rows", null, new System.EventHandler(this.miTagRows_Click), System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T);
-            this.miNextTagged = new System.Windows.Forms.ToolStripMenuItem("&Next tagged row", null, new System.EventHandler(this.miNextTagged_Click), System.Windows.Forms.Keys.F3);
-            this.miClearFilter = new System.Windows.Forms.ToolStripMenuItem("C&lear filter", null, new System.EventHandler(this.miClearFilter_Click), System.Windows.Forms.Keys.None);
-            this.miGoToLine = new System.Windows.Forms.ToolStripMenuItem("&Go to line...", null, new System.EventHandler(this.miGoToLine_Click), System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G);
-            this.miFind = new System.Windows.Forms.ToolStripMenuItem("&Find in all tabs...", null, new System.EventHandler(this.miFind_Click), System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F);
+            this.miCopy = new System.Windows.Forms.ToolStripMenuItem("&Copy", null, new System.EventHandler(this.miCopy_Click));
+            this.miTagRows = new System.Windows.Forms.ToolStripMenuItem("&Tag/untag selected rows", null, new System.EventHandler(this.miTagRows_Click));
+            this.miTagRows.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T;
+            this.miNextTagged = new System.Windows.Forms.ToolStripMenuItem("&Next tagged row", null, new System.EventHandler(this.miNextTagged_Click));
+            this.miNextTagged.ShortcutKeys = System.Windows.Forms.Keys.F3;
+            this.miClearFilter = new System.Windows.Forms.ToolStripMenuItem("C&lear filter", null, new System.EventHandler(this.miClearFilter_Click));
+            this.miGoToLine = new System.Windows.Forms.ToolStripMenuItem("&Go to line...", null, new System.EventHandler(this.miGoToLine_Click));
+            this.miGoToLine.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G;
+            this.miFind = new System.Windows.Forms.ToolStripMenuItem("&Find in all tabs...", null, new System.EventHandler(this.miFind_Click));
+            this.miFind.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F;
             this.mnuEdit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.miCopy,
                 this.miTagRows,
@@ -61,24 +68,24 @@ namespace TimelineExplorer.Forms
                 new System.Windows.Forms.ToolStripSeparator(),
                 this.miGoToLine,
                 this.miFind});
-            this.miSearchOptions = new System.Windows.Forms.ToolStripMenuItem("&Search options", null, new System.EventHandler(this.miSearchOptions_Click), System.Windows.Forms.Keys.None);
-            this.miExpandGroups = new System.Windows.Forms.ToolStripMenuItem("&Expand all groups", null, new System.EventHandler(this.miExpandGroups_Click), System.Windows.Forms.Keys.None);
-            this.miCollapseGroups = new System.Windows.Forms.ToolStripMenuItem("C&ollapse all groups", null, new System.EventHandler(this.miCollapseGroups_Click), System.Windows.Forms.Keys.None);
-            this.miResetWidths = new System.Windows.Forms.ToolStripMenuItem("&Reset column widths", null, new System.EventHandler(this.miResetWidths_Click), System.Windows.Forms.Keys.None);
-            this.miFontSize = new System.Windows.Forms.ToolStripMenuItem("&Font size...", null, new System.EventHandler(this.miFontSize_Click), System.Windows.Forms.Keys.None);
+            this.miSearchOptions = new System.Windows.Forms.ToolStripMenuItem("&Search options", null, new System.EventHandler(this.miSearchOptions_Click));
+            this.miExpandGroups = new System.Windows.Forms.ToolStripMenuItem("&Expand all groups", null, new System.EventHandler(this.miExpandGroups_Click));
+            this.miCollapseGroups = new System.Windows.Forms.ToolStripMenuItem("C&ollapse all groups", null, new System.EventHandler(this.miCollapseGroups_Click));
+            this.miResetWidths = new System.Windows.Forms.ToolStripMenuItem("&Reset column widths", null, new System.EventHandler(this.miResetWidths_Click));
+            this.miFontSize = new System.Windows.Forms.ToolStripMenuItem("&Font size...", null, new System.EventHandler(this.miFontSize_Click));
             this.mnuView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.miSearchOptions,
                 this.miExpandGroups,
                 this.miCollapseGroups,
                 this.miResetWidths,
                 this.miFontSize});
-            this.miNextRow = new System.Windows.Forms.ToolStripMenuItem("&Next row", null, new System.EventHandler(this.miNextRow_Click), System.Windows.Forms.Keys.None);
-            this.miPreviousRow = new System.Windows.Forms.ToolStripMenuItem("&Previous row", null, new System.EventHandler(this.miPreviousRow_Click), System.Windows.Forms.Keys.None);
-            this.miFirstRow = new System.Windows.Forms.ToolStripMenuItem("&First row", null, new System.EventHandler(this.miFirstRow_Click), System.Windows.Forms.Keys.None);
-            this.miLastRow = new System.Windows.Forms.ToolStripMenuItem("&Last row", null, new System.EventHandler(this.miLastRow_Click), System.Windows.Forms.Keys.None);
-            this.miFirstColumn = new System.Windows.Forms.ToolStripMenuItem("First c&olumn", null, new System.EventHandler(this.miFirstColumn_Click), System.Windows.Forms.Keys.None);
-            this.miLastColumn = new System.Windows.Forms.ToolStripMenuItem("Last colu&mn", null, new System.EventHandler(this.miLastColumn_Click), System.Windows.Forms.Keys.None);
-            this.miSelectColumn = new System.Windows.Forms.ToolStripMenuItem("&Select column", null, new System.EventHandler(this.miSelectColumn_Click), System.Windows.Forms.Keys.None);
+            this.miNextRow = new System.Windows.Forms.ToolStripMenuItem("&Next row", null, new System.EventHandler(this.miNextRow_Click));
+            this.miPreviousRow = new System.Windows.Forms.ToolStripMenuItem("&Previous row", null, new System.EventHandler(this.miPreviousRow_Click));
+            this.miFirstRow = new System.Windows.Forms.ToolStripMenuItem("&First row", null, new System.EventHandler(this.miFirstRow_Click));
+            this.miLastRow = new System.Windows.Forms.ToolStripMenuItem("&Last row", null, new System.EventHandler(this.miLastRow_Click));
+            this.miFirstColumn = new System.Windows.Forms.ToolStripMenuItem("First c&olumn", null, new System.EventHandler(this.miFirstColumn_Click));
+            this.miLastColumn = new System.Windows.Forms.ToolStripMenuItem("Last colu&mn", null, new System.EventHandler(this.miLastColumn_Click));
+            this.miSelectColumn = new System.Windows.Forms.ToolStripMenuItem("&Select column", null, new System.EventHandler(this.miSelectColumn_Click));
             this.mnuGo.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.miNextRow,
                 this.miPreviousRow,

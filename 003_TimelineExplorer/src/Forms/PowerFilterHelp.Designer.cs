@@ -44,18 +44,21 @@ namespace TimelineExplorer.Forms
                 "  Search: every row stays; the focus moves to matching rows.\r\n" +
                 "\r\n" +
                 "Parser kind\r\n" +
-                "  Mixed: the words are separate terms; a row matches when it holds them.\r\n" +
-                "  Or: a row matches when it holds any of the words.\r\n" +
-                "  And: a row matches when it holds all of the words.\r\n" +
+                "  Mixed: words marked + must match, words marked - must not match, and at least one\r\n" +
+                "    of the other words must match. Example: +cmd -system32 exe\r\n" +
+                "  Or: a row matches when any of the words matches.\r\n" +
+                "  And: a row matches when every word matches.\r\n" +
                 "  Exact: the whole text, spaces included, is one term.\r\n" +
+                "  A word in double quotes may hold spaces: \"run key\"\r\n" +
                 "\r\n" +
-                "Condition (Or, And and Exact only)\r\n" +
+                "Condition (Or, And and Exact; Mixed always uses Contains)\r\n" +
                 "  Contains: the term is anywhere in a cell.\r\n" +
                 "  Starts with: a cell starts with the term.\r\n" +
                 "  Like: the term is a pattern; % stands for any text, _ for one character.\r\n" +
                 "  Equals: a cell is exactly the term.\r\n" +
                 "\r\n" +
-                "Matching ignores case. The filter row under the column headers filters one column by " +
+                "A word matches a row when it matches the shown text of one of its cells. Matching\r\n" +
+                "ignores case. The filter row under the column headers filters one column by " +
                 "the text typed in it (contains).";
             // 
             // PowerFilterHelp

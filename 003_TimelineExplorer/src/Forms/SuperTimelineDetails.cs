@@ -29,6 +29,7 @@ namespace TimelineExplorer.Forms
             {
                 _superTimelineEntry = value;
                 txtDetails.Text = value == null ? string.Empty : DescribeEntry(value, CurrentTabContents?.DateTimeFormat);
+                txtDetails.Select(0, 0);
             }
         }
 
