@@ -69,7 +69,7 @@ namespace DevExpress.XtraEditors
         private void AddHeaderButton(IBaseButton button)
         {
             var gb = button as GroupBoxButton;
-            var b = new Button { Size = new Size(18, 16), Image = gb?.ImageOptions?.Image, Text = gb?.ImageOptions?.Image == null ? "?" : "" };
+            var b = new Button { Size = new Size(18, 16), Image = gb?.ImageOptions?.Image, Text = "?" };
             b.Location = new Point(TextRenderer.MeasureText(Text, Font).Width + 12 + 20 * (CustomHeaderButtons.Count - 1), 0);
             b.Click += (s, e) => CustomButtonClick?.Invoke(this, new BaseButtonEventArgs(button));
             Controls.Add(b);

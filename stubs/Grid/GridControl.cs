@@ -22,6 +22,8 @@ namespace DevExpress.XtraGrid
         internal readonly DataGridView Table = new DataGridView();
         internal readonly TextBox FindBox = new TextBox { Dock = DockStyle.Fill };
         internal readonly Panel FindPanel = new Panel { Dock = DockStyle.Top, Height = 24, Padding = new Padding(2) };
+        /// <summary>Scrolls the columns right of the pinned ones, column by column, while some are pinned.</summary>
+        internal readonly HScrollBar PinnedScroll = new HScrollBar { Dock = DockStyle.Bottom, Visible = false, LargeChange = 1 };
         private BaseView _mainView;
         private object _dataSource;
 
@@ -31,6 +33,7 @@ namespace DevExpress.XtraGrid
             FindPanel.Controls.Add(FindBox);
             FindPanel.Controls.Add(new Label { Text = "Find", Dock = DockStyle.Left, Width = 36, TextAlign = ContentAlignment.MiddleLeft });
             Controls.Add(Table);
+            Controls.Add(PinnedScroll);
             Controls.Add(FindPanel);
         }
 
@@ -75,6 +78,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.AllowUserToAddRows = t.AllowUserToDeleteRows = t.AllowUserToResizeRows = false;
             t.AllowUserToOrderColumns = true;
             t.RowHeadersVisible = false;
+            t.BackgroundColor = SystemColors.Window;
             t.SelectionMode = DataGridViewSelectionMode.CellSelect;
             t.MultiSelect = true;
             t.CellValueNeeded += (s, e) => e.Value = CellValue(e.RowIndex, Col(e.ColumnIndex));
@@ -102,6 +106,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.MouseDown += (s, e) => OnMouseDown(e);
             t.MouseDoubleClick += (s, e) => { if (t.HitTest(e.X, e.Y).RowIndex >= Top || t.HitTest(e.X, e.Y).RowIndex < 0) OnDoubleClick(e); };
             t.DataError += (s, e) => e.ThrowException = false;
+            GridControl.PinnedScroll.ValueChanged += (s, e) => { if (!_syncing) LayoutChanged(); };
 
             _findTimer.Tick += (s, e) => { _findTimer.Stop(); ApplyFindFilter(GridControl.FindBox.Text); };
             GridControl.FindBox.TextChanged += (s, e) =>
@@ -124,7 +129,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private object CellValue(int row, GridColumn column)
         {
-            if (row < Top) return column.FilterText;
+            // A check box in the auto-filter row keeps only the checked rows.
+            if (row < Top) return column.GridColumnControl is DataGridViewCheckBoxColumn ? (object) (column.FilterText == "True") : column.FilterText;
             var h = HandleAt(row - Top);
             if (!IsDataRow(h)) return null;
             return column.GridColumnControl is DataGridViewCheckBoxColumn ? GetValue(_rows[h], column) : GetText(_rows[h], column);
@@ -132,7 +138,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void PushValue(int row, GridColumn column, object value)
         {
-            if (row < Top) { SetAutoFilter(column, value?.ToString()); return; }
+            if (row < Top)
+            {
+                // An edit that ends in the grid applies its filter after the grid is done with the cell.
+                Action apply = () => SetAutoFilter(column, Equals(value, false) ? "" : value?.ToString());
+                if (Table.IsCurrentCellInEditMode) Table.BeginInvoke(apply); else apply();
+                return;
+            }
             var h = HandleAt(row - Top);
             if (!IsDataRow(h) || column.Setter == null || !column.Editable) return;
             var type = Nullable.GetUnderlyingType(column.ColumnType) ?? column.ColumnType;
@@ -191,23 +203,25 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 }
 
-                foreach (DataGridViewColumn dc in t.Columns) dc.Frozen = false;
                 var visible = VisibleColumns;
+                var pinned = visible.Count(c => c.Fixed == FixedStyle.Left);
+                var scroll = GridControl.PinnedScroll;
+                scroll.Visible = pinned > 0 && pinned < visible.Count;
+                t.ScrollBars = scroll.Visible ? ScrollBars.Vertical : ScrollBars.Both;
+                scroll.Maximum = Math.Max(0, visible.Count - pinned - 1);
+                var skip = scroll.Visible ? scroll.Value : 0;
                 var index = 0;
                 foreach (var c in visible.Concat(Columns.Except(visible)))
                 {
                     var dc = c.GridColumnControl;
-                    dc.Visible = visible.Contains(c);
+                    dc.Visible = visible.IndexOf(c) >= 0 && (c.Fixed == FixedStyle.Left || visible.IndexOf(c) - pinned >= skip);
                     dc.DisplayIndex = index++;
                     dc.HeaderText = c.Caption;
                     dc.Width = Math.Max(c.Width, 5);
-                    dc.ReadOnly = !c.Editable;
                     dc.DefaultCellStyle.WrapMode = c.ColumnEdit is RepositoryItemMemoEdit ? DataGridViewTriState.True : DataGridViewTriState.False;
                     dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
                         : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                 }
-                var lastPinned = visible.LastOrDefault(c => c.Fixed == FixedStyle.Left);
-                if (lastPinned != null) lastPinned.GridColumnControl.Frozen = true;
 
                 if (Appearance.Row.Font != null) t.DefaultCellStyle.Font = Appearance.Row.Font;
                 if (Appearance.HeaderPanel.Font != null) t.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
@@ -216,11 +230,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
                 if (_shownTop != Top || t.Columns.Count == 0) { t.RowCount = 0; _shownTop = Top; }
                 if (t.Columns.Count > 0) t.RowCount = _visible.Count + Top;
-                if (Top == 1 && t.RowCount > 0)
-                {
-                    foreach (var c in Columns.Where(c => c.GridColumnControl is DataGridViewCheckBoxColumn))
-                        if (!(t.Rows[0].Cells[c.GridColumnControl.Index] is DataGridViewTextBoxCell)) t.Rows[0].Cells[c.GridColumnControl.Index] = new DataGridViewTextBoxCell();
-                }
                 ShowFocus();
                 t.Invalidate();
             }
@@ -233,7 +242,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void ShowFocus()
         {
             var pos = PositionOf(_focused);
-            if (GridControl == null || _updates > 0 || pos < 0 || _focusedColumn == null || !_focusedColumn.Visible || pos + Top >= Table.RowCount) return;
+            if (_focusedColumn == null || !_focusedColumn.Visible) _focusedColumn = VisibleColumns.FirstOrDefault();
+            if (GridControl == null || _updates > 0 || pos < 0 || _focusedColumn == null || pos + Top >= Table.RowCount) return;
             var was = _syncing;
             _syncing = true;
             try

@@ -534,7 +534,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var old = _focused;
             _focused = handle;
-            if (_focusedColumn == null || !_focusedColumn.Visible) _focusedColumn = VisibleColumns.FirstOrDefault();
             ShowFocus();
             if (old != handle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, handle));
         }

@@ -366,7 +366,9 @@ namespace Tests.Grid
                 Assert.IsType<RepositoryItemMemoEdit>(view.Columns["TimeZone"].ColumnEdit);
                 Assert.Equal(DataGridViewTriState.True, Table(tab).Columns[view.Columns["TimeZone"].AbsoluteIndex].DefaultCellStyle.WrapMode);
                 Assert.Equal(("macb", "SI<FN"), (view.Columns["Macb"].Caption, view.Columns["Timestomped"].Caption));
-                Assert.Equal(new[] { "Tag" }, Table(tab).Columns.Cast<DataGridViewColumn>().Where(c => !c.ReadOnly).Select(c => c.HeaderText));
+                var table = Table(tab);
+                bool Edits(string field) { table.CurrentCell = table.Rows[1].Cells[view.Columns[field].AbsoluteIndex]; var e = table.BeginEdit(false); table.EndEdit(); return e; }
+                Assert.Equal(new[] { "Tag" }, view.Columns.Select(c => c.FieldName).Where(Edits));
             }
         }
 
