@@ -123,5 +123,8 @@ namespace DevExpress.Diagram.Core {
 		[DiagramCategory(DiagramCategory.Behavior)]
 		bool ItemsCanDeleteWithoutParent { get; set; }
 		#endregion
+		/// <summary>The content's padding, recomputed by the core after Shape, Header, ShowHeader or HeaderPadding change; GetHeaderSize is the header as drawn.</summary>
+		ThicknessInfo ActualPadding { get; set; }
+		System.Windows.Size GetHeaderSize();
 	}
 }

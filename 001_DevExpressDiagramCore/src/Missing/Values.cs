@@ -31,13 +31,14 @@ namespace DevExpress.Diagram.Core {
 		public static readonly ArrowDescription Filled90 = new ArrowDescription("Filled90");
 		internal static readonly ArrowDescription[] All = { Filled90 };
 	}
-	/// <summary>Connector types are known by id; the text of one is its id.</summary>
+	/// <summary>Connector types are known by id; the text of one is its id. Each routes by its strategy (ConnectorsController).</summary>
 	[TypeConverter(typeof(ConnectorTypeConverter))]
 	public sealed class ConnectorType {
 		ConnectorType(string id) { Id = id; }
 		public string Id { get; }
+		public static readonly ConnectorType Straight = new ConnectorType("Straight");
 		public static readonly ConnectorType RightAngle = new ConnectorType("RightAngle");
-		internal static readonly ConnectorType[] All = { RightAngle };
+		internal static readonly ConnectorType[] All = { Straight, RightAngle };
 	}
 }
 namespace DevExpress.Diagram.Core.TypeConverters {
