@@ -20,6 +20,20 @@ namespace DiagramExample {
 		public DiagramItemController Controller => new DiagramItemController(this);
 	}
 	class Root : Item, IDiagramRoot { public Root() : base(0, 0) { } }
+	/// <summary>The caller's control: the core's entry sets properties on its items.</summary>
+	class Diagram : IDiagramControl {
+		public Diagram(params IDiagramItem[] items) { Controller = new DiagramController(this); Items = items; }
+		public DiagramController Controller { get; }
+		public IEnumerable<IDiagramItem> Items { get; }
+		public IEnumerable<IDiagramItem> SelectedItems { get; set; } = new IDiagramItem[0];
+		public void BeginUpdate() { }
+		public void EndUpdate() { }
+	}
+	class Finder : IItemFinder<IDiagramItem> {
+		readonly IDiagramItem item;
+		public Finder(IDiagramItem item) { this.item = item; }
+		public IDiagramItem Find() => item;
+	}
 	class Straight : StraightRoutingStrategy {
 		public IEnumerable<Point> Validate(ConnectorProxy proxy) => GetValidatedRoute(null, null, proxy);
 	}
@@ -72,6 +86,13 @@ namespace DiagramExample {
 			Console.Write("Moving item: old position " + moving.OldDiagramPosition + ", highlight root " + moving.HighlightNewParent);
 			item.Position = new Point(50, 20);
 			Console.WriteLine(", after the item moved " + moving.OldDiagramPosition);
+
+			item.Position = new Point(10, 20);
+			var diagram = new Diagram(parent, item);
+			diagram.Controller.SetPropertyValues(new IDiagramItem[] { item }, DiagramItemProperties.XProperty, new object[] { 50.0 }, x => new Finder(x), x => x);
+			Console.Write("X of the item at (10,20) in a parent at (100,200) set to 50: diagram position " + item.DiagramPosition());
+			diagram.Controller.Undo();
+			Console.WriteLine(", after undo " + item.DiagramPosition());
 
 			Console.WriteLine("Defaults: HeaderPadding " + ((ThicknessInfo)Default(typeof(IDiagramContainer), "HeaderPadding")).Left
 				+ ", EndArrow " + ((ArrowDescription)Default(typeof(IDiagramConnector), "EndArrow")).Id
