@@ -74,36 +74,25 @@ namespace DevExpress.DataAccess.Excel
 
         private string ReadText(byte[] bytes)
         {
+            // A byte order mark names the encoding; text without one that is not valid UTF-8 is
+            // read as Windows-1252.
             var encoding = Encoding.UTF8;
             if (SourceOptions.DetectEncoding)
             {
-                // The byte order mark names the encoding; without one, text that is not valid
-                // UTF-8 is read as Windows-1252.
-                if (bytes.Length >= 2 && bytes[0] == 0xFF && bytes[1] == 0xFE)
+                try
                 {
-                    encoding = Encoding.Unicode;
+                    new UTF8Encoding(false, true).GetString(bytes);
                 }
-                else if (bytes.Length >= 2 && bytes[0] == 0xFE && bytes[1] == 0xFF)
+                catch (DecoderFallbackException)
                 {
-                    encoding = Encoding.BigEndianUnicode;
-                }
-                else if (!(bytes.Length >= 3 && bytes[0] == 0xEF && bytes[1] == 0xBB && bytes[2] == 0xBF))
-                {
-                    try
-                    {
-                        new UTF8Encoding(false, true).GetString(bytes);
-                    }
-                    catch (DecoderFallbackException)
-                    {
-                        encoding = Encoding.GetEncoding(1252);
-                    }
+                    encoding = Encoding.GetEncoding(1252);
                 }
             }
 
-            var text = encoding.GetString(bytes);
-            if (text.Length > 0 && text[0] == '\uFEFF')
+            string text;
+            using (var reader = new StreamReader(new MemoryStream(bytes), encoding, SourceOptions.DetectEncoding))
             {
-                text = text.Substring(1);
+                text = reader.ReadToEnd();
             }
 
             if (text.IndexOf('\0') >= 0)

@@ -97,5 +97,16 @@ namespace Tests.Program
             Assert.True(TabContents.CopyOnRightClick);
             MainForm.ApplySettings(new Settings());
         }
+
+        [Fact]
+        public void DetailsFormHidesWhenClosed()
+        {
+            var details = MainForm.DetailsForm;
+            details.Show();
+            details.Close();
+
+            Assert.False(details.IsDisposed);
+            Assert.False(details.Visible);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -152,20 +153,17 @@ namespace TimelineExplorer.Forms
         }
 
         /// <summary>
-        /// Asks for a text; null when cancelled.
+        /// Asks for a number; null when cancelled or not a number.
         /// </summary>
-        private string Ask(string title, string prompt, string value)
+        private int? AskNumber(string title, string value)
         {
-            using (var form = new Form {Text = title, Width = 360, Height = 140, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false})
+            using (var form = new Form {Text = title, ClientSize = new Size(260, 70), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent})
             {
-                var label = new Label {Text = prompt, Left = 10, Top = 10, Width = 320};
-                var box = new TextBox {Text = value, Left = 10, Top = 32, Width = 320};
-                var ok = new Button {Text = "OK", DialogResult = DialogResult.OK, Left = 170, Top = 64};
-                var cancel = new Button {Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 255, Top = 64};
-                form.Controls.AddRange(new Control[] {label, box, ok, cancel});
+                var box = new TextBox {Text = value, Left = 10, Top = 10, Width = 240};
+                var ok = new Button {Text = "OK", DialogResult = DialogResult.OK, Left = 175, Top = 38};
+                form.Controls.AddRange(new Control[] {box, ok});
                 form.AcceptButton = ok;
-                form.CancelButton = cancel;
-                return form.ShowDialog(this) == DialogResult.OK ? box.Text : null;
+                return form.ShowDialog(this) == DialogResult.OK && int.TryParse(box.Text, out var n) ? n : (int?) null;
             }
         }
 
@@ -249,10 +247,10 @@ namespace TimelineExplorer.Forms
 
         private void miGoToLine_Click(object sender, EventArgs e)
         {
-            var tab = CurrentTab;
-            if (tab != null && int.TryParse(Ask("Go to line", "Line number:", string.Empty), out var line))
+            var line = CurrentTab == null ? null : AskNumber("Go to line", string.Empty);
+            if (line != null)
             {
-                tab.GoToLine(line);
+                CurrentTab.GoToLine(line.Value);
             }
         }
 
@@ -271,15 +269,14 @@ namespace TimelineExplorer.Forms
 
         private void miFontSize_Click(object sender, EventArgs e)
         {
-            if (!int.TryParse(Ask("Font size", "Font size (points):", Settings.FontSize.ToString()), out var size) || size <= 0)
+            var size = AskNumber("Font size", Settings.FontSize.ToString());
+            if (size > 0)
             {
-                return;
-            }
-
-            Settings.FontSize = size;
-            foreach (var tab in Tabs)
-            {
-                tab.SetFontSize(size, Settings.FontName);
+                Settings.FontSize = size.Value;
+                foreach (var tab in Tabs)
+                {
+                    tab.SetFontSize(size.Value, Settings.FontName);
+                }
             }
         }
 

@@ -1,39 +1,21 @@
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace TimelineExplorer.Forms
 {
     partial class PowerFilterHelp
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region Windows Form Designer generated code
 
         private void InitializeComponent()
         {
-            this.txtHelp = new System.Windows.Forms.TextBox();
+            this.txtHelp = new TextBox();
             this.SuspendLayout();
-            // 
-            // txtHelp
-            // 
-            this.txtHelp.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtHelp.Dock = DockStyle.Fill;
             this.txtHelp.Multiline = true;
             this.txtHelp.Name = "txtHelp";
             this.txtHelp.ReadOnly = true;
-            this.txtHelp.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtHelp.ScrollBars = ScrollBars.Vertical;
             this.txtHelp.TabIndex = 0;
             this.txtHelp.Text = "Find panel syntax\r\n" +
                 "\r\n" +
@@ -60,13 +42,10 @@ namespace TimelineExplorer.Forms
                 "A word matches a row when it matches the shown text of one of its cells. Matching\r\n" +
                 "ignores case. The filter row under the column headers filters one column by " +
                 "the text typed in it (contains).";
-            // 
-            // PowerFilterHelp
-            // 
-            this.ClientSize = new System.Drawing.Size(560, 440);
+            this.ClientSize = new Size(560, 440);
             this.Controls.Add(this.txtHelp);
             this.Name = "PowerFilterHelp";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Search options help";
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -74,6 +53,6 @@ namespace TimelineExplorer.Forms
 
         #endregion
 
-        private System.Windows.Forms.TextBox txtHelp;
+        private TextBox txtHelp;
     }
 }
