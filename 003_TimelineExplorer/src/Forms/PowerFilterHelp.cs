@@ -10,6 +10,8 @@ namespace TimelineExplorer.Forms
         public PowerFilterHelp()
         {
             InitializeComponent();
+
+            txtHelp.Select(0, 0);
         }
     }
 }
