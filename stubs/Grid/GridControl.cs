@@ -19,7 +19,7 @@ namespace DevExpress.XtraGrid
 {
     public class GridControl : UserControl, ISupportInitialize
     {
-        internal readonly DataGridView Table = new DataGridView();
+        internal DataGridView Table = new DataGridView();
         internal readonly TextBox FindBox = new TextBox { Dock = DockStyle.Fill };
         internal readonly Panel FindPanel = new Panel { Dock = DockStyle.Top, Height = 24, Padding = new Padding(2) };
         /// <summary>Scrolls the columns right of the pinned ones, column by column, while some are pinned.</summary>
@@ -73,7 +73,41 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected override void OnGridControlChanged()
         {
-            var t = Table;
+            SetUpTable(Table);
+            _findTimer.Tick += (s, e) => { _findTimer.Stop(); ApplyFindFilter(GridControl.FindBox.Text); };
+            GridControl.FindBox.TextChanged += (s, e) =>
+            {
+                if (GridControl.FindBox.Text == _findText) return;
+                _findTimer.Stop();
+                _findTimer.Interval = Math.Max(1, OptionsFind.FindDelay);
+                _findTimer.Start();
+            };
+            GridControl.FindBox.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode != Keys.Enter) return;
+                _findTimer.Stop();
+                ApplyFindFilter(GridControl.FindBox.Text);
+                if (OptionsFind.Behavior == Data.Filtering.FindPanelBehavior.Search) FindNext(_focused);
+            };
+            GridControl.PinnedScroll.ValueChanged += (s, e) => { if (!_syncing) LayoutChanged(); };
+        }
+
+        /// <summary>
+        /// Puts a new DataGridView in the place of the old one, which is dropped without Dispose:
+        /// Mono's DataGridView removes its rows one at a time, far slower than making them anew.
+        /// </summary>
+        private void NewTable()
+        {
+            var old = Table;
+            GridControl.Table = new DataGridView { Dock = DockStyle.Fill };
+            GridControl.Controls.Add(Table);
+            Table.BringToFront();
+            GridControl.Controls.Remove(old);
+            SetUpTable(Table);
+        }
+
+        private void SetUpTable(DataGridView t)
+        {
             t.VirtualMode = true;
             t.AllowUserToAddRows = t.AllowUserToDeleteRows = t.AllowUserToResizeRows = false;
             t.AllowUserToOrderColumns = true;
@@ -106,23 +140,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.MouseDown += (s, e) => OnMouseDown(e);
             t.MouseDoubleClick += (s, e) => { if (t.HitTest(e.X, e.Y).RowIndex >= Top || t.HitTest(e.X, e.Y).RowIndex < 0) OnDoubleClick(e); };
             t.DataError += (s, e) => e.ThrowException = false;
-            GridControl.PinnedScroll.ValueChanged += (s, e) => { if (!_syncing) LayoutChanged(); };
-
-            _findTimer.Tick += (s, e) => { _findTimer.Stop(); ApplyFindFilter(GridControl.FindBox.Text); };
-            GridControl.FindBox.TextChanged += (s, e) =>
-            {
-                if (GridControl.FindBox.Text == _findText) return;
-                _findTimer.Stop();
-                _findTimer.Interval = Math.Max(1, OptionsFind.FindDelay);
-                _findTimer.Start();
-            };
-            GridControl.FindBox.KeyDown += (s, e) =>
-            {
-                if (e.KeyCode != Keys.Enter) return;
-                _findTimer.Stop();
-                ApplyFindFilter(GridControl.FindBox.Text);
-                if (OptionsFind.Behavior == Data.Filtering.FindPanelBehavior.Search) FindNext(_focused);
-            };
         }
 
         private GridColumn Col(int index) => index < 0 ? null : (GridColumn) Table.Columns[index].Tag;
@@ -184,12 +201,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void SyncGrid()
         {
             if (GridControl == null) return;
-            var t = Table;
             _syncing = true;
             try
             {
                 GridControl.FindPanel.Visible = OptionsFind.AllowFindPanel && OptionsFind.AlwaysVisible;
-                if (t.Columns.Count != Columns.Count || Columns.Any(c => c.GridColumnControl == null || c.GridColumnControl.DataGridView != t))
+                var rebuild = Table.Columns.Count != Columns.Count || Columns.Any(c => c.GridColumnControl == null || c.GridColumnControl.DataGridView != Table);
+                if (Table.RowCount > _visible.Count + Top + 100 || (rebuild && Table.RowCount > 100))
+                {
+                    NewTable();
+                    rebuild = true;
+                }
+                var t = Table;
+                if (rebuild)
                 {
                     t.RowCount = 0;
                     t.Columns.Clear();

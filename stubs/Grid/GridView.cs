@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -454,7 +453,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private static bool MatchesAutoFilter(string text, GridColumn column) =>
             column.OptionsFilter.AutoFilterCondition == AutoFilterCondition.Contains
-                ? CultureInfo.InvariantCulture.CompareInfo.IndexOf(text, column.FilterText, CompareOptions.IgnoreCase) >= 0
+                ? text.IndexOf(column.FilterText, StringComparison.OrdinalIgnoreCase) >= 0
                 : text.StartsWith(column.FilterText, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>
@@ -485,7 +484,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     case FilterCondition.Like:
                         var re = new Regex("^" + Regex.Escape(w).Replace("%", ".*").Replace("_", ".") + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                         return re.IsMatch;
-                    default: return t => CultureInfo.InvariantCulture.CompareInfo.IndexOf(t, w, CompareOptions.IgnoreCase) >= 0;
+                    default: return t => t.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0;
                 }
             };
             Func<string, Func<int, bool>> row = w => { var m = cell(w); return i => columns.Any(c => m(GetText(i, c))); };
