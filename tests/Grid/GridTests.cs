@@ -146,6 +146,10 @@ namespace Tests.Grid
 
                 tab.ClearFilter();
                 Assert.Equal(3, tab.VisibleRows);
+
+                tab.ShowSearchOptions();
+                Field<GroupControl>(tab, "gcSearchOptions").Controls.OfType<Button>().Single(b => b.Text == "?").PerformClick();
+                Application.OpenForms.OfType<PowerFilterHelp>().Single().Close();
             }
         }
 
@@ -335,6 +339,8 @@ namespace Tests.Grid
                 view.Columns["Line"].Width = 40;
                 tab.ResetWolumnWidths();
                 Assert.Equal((250, 40), (view.Columns["Desc"].Width, view.Columns["Line"].Width));
+                tab.SetFontSize(14, "Tahoma");
+                Assert.Equal(14, Table(tab).DefaultCellStyle.Font.Size);
 
                 int[] Lines() => Enumerable.Range(0, view.DataRowCount).Select(h => (int) view.GetRowCellValue(h, "Line")).ToArray();
                 view.Columns["Desc"].SortOrder = ColumnSortOrder.Ascending;
@@ -430,6 +436,7 @@ namespace Tests.Grid
             using (var doc = SpreadsheetDocument.Open(xlsx, false))
             {
                 var wb = doc.WorkbookPart;
+                Assert.Empty(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(doc));
                 Assert.Equal("Timeline Explorer export", wb.Workbook.Descendants<Sheet>().Single().Name.Value);
                 var cells = wb.WorksheetParts.Single().Worksheet.Descendants<Cell>().ToList();
                 Assert.Equal(2 * 8, cells.Count);
