@@ -71,7 +71,7 @@ namespace DevExpress.XtraEditors
             var gb = button as GroupBoxButton;
             var b = new Button { Size = new Size(18, 16), Image = gb?.ImageOptions?.Image, Text = "?" };
             b.Location = new Point(TextRenderer.MeasureText(Text, Font).Width + 12 + 20 * (CustomHeaderButtons.Count - 1), 0);
-            b.Click += (s, e) => CustomButtonClick?.Invoke(this, new BaseButtonEventArgs(button));
+            b.Click += (s, e) => CustomButtonClick?.Invoke(this, new BaseButtonEventArgs());
             Controls.Add(b);
         }
 
@@ -282,13 +282,9 @@ namespace DevExpress.XtraEditors.ButtonsPanelControl
         public GroupBoxButton(string caption, bool isChecked, ButtonImageOptions imageOptions, ButtonStyle style, string toolTip,
             int width, bool enabled, SuperToolTip superTip, bool useCaption, bool isLeft, bool visible, object tag, int groupIndex)
         {
-            Caption = caption;
             ImageOptions = imageOptions;
-            SuperTip = superTip;
         }
 
-        public string Caption { get; }
         public ButtonImageOptions ImageOptions { get; }
-        public SuperToolTip SuperTip { get; }
     }
 }

@@ -16,7 +16,6 @@ namespace DevExpress.XtraGrid
     {
         public Data.SummaryItemType SummaryType { get; set; }
         public string DisplayFormat { get; set; } = "";
-        public string FieldName { get; set; } = "";
     }
 
     public class OptionsLayoutGrid

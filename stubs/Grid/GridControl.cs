@@ -167,7 +167,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var type = Nullable.GetUnderlyingType(column.ColumnType) ?? column.ColumnType;
             var v = value == null || type == typeof(object) || type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type);
             column.Setter(_list[_rows[h]], v);
-            OnCellValueChanged(h, column, v);
+            OnCellValueChanged(column);
         }
 
         private void PaintGroupRow(object sender, DataGridViewRowPostPaintEventArgs e)

@@ -33,7 +33,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 root.Add(new XElement("Find", new XAttribute("Behavior", OptionsFind.Behavior), new XAttribute("Condition", OptionsFind.Condition),
                     new XAttribute("ParserKind", OptionsFind.ParserKind)));
                 root.Add(GroupSummary.Select(s => new XElement("GroupSummary", new XAttribute("SummaryType", s.SummaryType),
-                    new XAttribute("DisplayFormat", s.DisplayFormat), new XAttribute("FieldName", s.FieldName))));
+                    new XAttribute("DisplayFormat", s.DisplayFormat))));
             }
             root.Save(stream);
         }
@@ -65,7 +65,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 OptionsFind.ParserKind = Enum<FindPanelParserKind>(find, "ParserKind");
                 GroupSummary.Clear();
                 GroupSummary.AddRange(root.Elements("GroupSummary").Select(e => new GridGroupSummaryItem
-                    { SummaryType = Enum<Data.SummaryItemType>(e, "SummaryType"), DisplayFormat = (string) e.Attribute("DisplayFormat"), FieldName = (string) e.Attribute("FieldName") }));
+                    { SummaryType = Enum<Data.SummaryItemType>(e, "SummaryType"), DisplayFormat = (string) e.Attribute("DisplayFormat") }));
             }
             RefreshData();
             EndUpdate();

@@ -32,24 +32,19 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn Column { get; internal set; }
         public object Value1 { get; internal set; }
         public object Value2 { get; internal set; }
-        public int ListSourceRowIndex1 { get; internal set; }
-        public int ListSourceRowIndex2 { get; internal set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        public int RowHandle { get; }
+        public CellValueChangedEventArgs(GridColumn column) { Column = column; }
         public GridColumn Column { get; }
-        public object Value { get; }
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
 
@@ -337,7 +332,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             object v1 = GetValue(a, column), v2 = GetValue(b, column);
             if (column.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
-                var e = new CustomColumnSortEventArgs { Column = column, Value1 = v1, Value2 = v2, ListSourceRowIndex1 = a, ListSourceRowIndex2 = b };
+                var e = new CustomColumnSortEventArgs { Column = column, Value1 = v1, Value2 = v2 };
                 CustomColumnSort(this, e);
                 if (e.Handled) return e.Result;
             }
@@ -534,7 +529,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var old = _focused;
             _focused = handle;
             ShowFocus();
-            if (old != handle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, handle));
+            if (old != handle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(handle));
         }
 
         public int GetNextVisibleRow(int rowHandle) => HandleAt(PositionOf(rowHandle) + 1);
@@ -571,8 +566,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             return int.MinValue;
         }
 
-        internal void OnCellValueChanged(int handle, GridColumn column, object value) =>
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(handle, column, value));
+        internal void OnCellValueChanged(GridColumn column) => CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column));
 
         internal void OnMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
         internal void OnDoubleClick(MouseEventArgs e) => DoubleClick?.Invoke(this, new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));

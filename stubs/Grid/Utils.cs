@@ -45,7 +45,6 @@ namespace DevExpress.Utils
     public class SuperToolTip
     {
         public List<ToolTipItem> Items { get; } = new List<ToolTipItem>();
-        internal string Text => string.Join(Environment.NewLine, Items.ConvertAll(i => i.Text));
     }
 
     public class FlyoutPanelOptions
@@ -134,11 +133,7 @@ namespace DevExpress.XtraBars.Docking2010
 {
     public enum ButtonStyle { PushButton }
 
-    public class BaseButtonEventArgs : EventArgs
-    {
-        public BaseButtonEventArgs(XtraEditors.ButtonPanel.IBaseButton button) { Button = button; }
-        public XtraEditors.ButtonPanel.IBaseButton Button { get; }
-    }
+    public class BaseButtonEventArgs : EventArgs { }
 
     public delegate void BaseButtonEventHandler(object sender, BaseButtonEventArgs e);
 }
