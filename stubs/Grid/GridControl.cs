@@ -132,8 +132,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.ColumnDisplayIndexChanged += (s, e) =>
             {
                 if (_syncing) return;
+                var shown = t.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => (GridColumn) c.Tag).Where(Order.Contains).ToList();
                 Order.Clear();
-                Order.AddRange(t.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => (GridColumn) c.Tag));
+                Order.AddRange(shown);
                 OnColumnPositionChanged();
             };
             t.ColumnWidthChanged += (s, e) => { if (!_syncing) Col(e.Column.Index).Width = e.Column.Width; };
