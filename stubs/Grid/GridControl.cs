@@ -252,7 +252,15 @@ namespace DevExpress.XtraGrid.Views.Grid
                 t.AutoSizeRowsMode = OptionsView.RowAutoHeight && Columns.Any(c => c.ColumnEdit is RepositoryItemMemoEdit)
                     ? DataGridViewAutoSizeRowsMode.DisplayedCells : DataGridViewAutoSizeRowsMode.None;
 
-                if (_shownTop != Top || t.Columns.Count == 0) { t.RowCount = 0; _shownTop = Top; }
+                // Mono draws no cell text taller than its row, so rows follow the font.
+                var rowHeight = (Appearance.Row.Font ?? t.Font).Height + 9;
+                t.ColumnHeadersHeight = (Appearance.HeaderPanel.Font ?? t.Font).Height + 9;
+                if (_shownTop != Top || t.Columns.Count == 0 || t.RowTemplate.Height != rowHeight)
+                {
+                    t.RowCount = 0;
+                    t.RowTemplate.Height = rowHeight;
+                    _shownTop = Top;
+                }
                 if (t.Columns.Count > 0) t.RowCount = _visible.Count + Top;
                 ShowFocus();
                 t.Invalidate();

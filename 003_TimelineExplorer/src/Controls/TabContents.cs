@@ -894,7 +894,7 @@ namespace TimelineExplorer.Controls
                     // The type of the first item decides the path. Super timelines open the
                     // details form for the focused line, and every other type shows the focused
                     // cell's text in a MiniView.
-                    if (Plugin.DataList != null && Plugin.DataList[0] is SuperTimelineData)
+                    if (Plugin?.DataList != null && Plugin.DataList[0] is SuperTimelineData)
                     {
                         var lineNumber = (int) gridView2.GetFocusedRowCellValue("Line");
 

@@ -35,7 +35,7 @@ namespace TLEFileTimelines
                         Line = line++,
                         Timestamp = DateTime.ParseExact(csv.GetField(0) + " " + csv.GetField(1), "MM/dd/yyyy HH:mm:ss",
                             CultureInfo.InvariantCulture),
-                        Timezone = csv.GetField(2),
+                        TimeZone = csv.GetField(2),
                         Macb = csv.GetField(3),
                         Source = csv.GetField(4),
                         SourceType = csv.GetField(5),
@@ -64,7 +64,7 @@ namespace TLEFileTimelines
         /// <summary>The date and time fields of the line together.</summary>
         public DateTime Timestamp { get; set; }
 
-        public string Timezone { get; set; }
+        public string TimeZone { get; set; }
 
         /// <summary>The MACB field.</summary>
         public string Macb { get; set; }
@@ -88,7 +88,7 @@ namespace TLEFileTimelines
         /// </summary>
         public override string ToString()
         {
-            return string.Join(" ", Line, Timestamp.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), Timezone,
+            return string.Join(" ", Line, Timestamp.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), TimeZone,
                 Macb, Source, SourceType, Type, User, Host, Short, Desc, Version, FileName, Inode, Notes, Format, Extra);
         }
     }
