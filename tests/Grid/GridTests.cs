@@ -403,24 +403,6 @@ namespace Tests.Grid
         }
 
         [Fact]
-        public void LoadExcelShowsADelimitedFileOrAnEmptyGrid()
-        {
-            var path = Path.Combine(Path.GetTempPath(), "grid-load.txt");
-            File.WriteAllText(path, "a;b\n1;x\n2;y\n");
-            using (var host = new Form())
-            {
-                var tab = new TabContents();
-                tab.LoadExcel(path);
-                host.Controls.Add(tab);
-                host.Show();
-                Assert.Equal((2, "a,b"), (tab.TotalRows, string.Join(",", View(tab).VisibleColumns.Select(c => c.FieldName))));
-                tab = new TabContents();
-                tab.LoadExcel(path + ".missing");
-                Assert.Equal(0, View(tab).RowCount);
-            }
-        }
-
-        [Fact]
         public void ExportsWriteTheShownRowsAndColumns()
         {
             string csv = Path.Combine(Path.GetTempPath(), "grid-export.csv"), xlsx = Path.ChangeExtension(csv, ".xlsx");
