@@ -19,7 +19,7 @@ namespace DevExpress.XtraGrid
 {
     public class GridControl : UserControl, ISupportInitialize
     {
-        internal DataGridView Table = new DataGridView();
+        internal DataGridView Table = new GridTable();
         internal readonly TextBox FindBox = new TextBox { Dock = DockStyle.Fill };
         internal readonly Panel FindPanel = new Panel { Dock = DockStyle.Top, Height = 24, Padding = new Padding(2) };
         /// <summary>Scrolls the columns right of the pinned ones, column by column, while some are pinned.</summary>
@@ -57,6 +57,36 @@ namespace DevExpress.XtraGrid
         public void BeginInit() { }
         public void EndInit() { }
     }
+
+    /// <summary>
+    /// A DataGridView that scrolls back to the start where Mono keeps an offset it scrolled to
+    /// while smaller, or on an axis whose scroll bar it hides, so the first rows or columns stay out of view.
+    /// </summary>
+    internal class GridTable : DataGridView
+    {
+        /// <summary>Rows down to the current one that fit once the table has grown show from the top.</summary>
+        protected override void OnResize(EventArgs e)
+        {
+            var height = ColumnHeadersHeight + (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0);
+            for (var r = 0; r <= CurrentCellAddress.Y && height <= ClientSize.Height; r++) height += Rows.SharedRow(r).Height;
+            if (CurrentCellAddress.Y >= 0 && height <= ClientSize.Height) VerticalScrollBar.Value = 0;
+            base.OnResize(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var stale = false;
+            foreach (var bar in new[] { VerticalScrollBar, HorizontalScrollBar })
+            {
+                if (bar.Visible || bar.Value == 0) continue;
+                bar.Value = 0;
+                stale = true;
+            }
+            // Mono takes the offsets from its scroll bars again on a resize.
+            if (stale) OnResize(EventArgs.Empty);
+        }
+    }
 }
 
 namespace DevExpress.XtraGrid.Views.Grid
@@ -89,7 +119,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 ApplyFindFilter(GridControl.FindBox.Text);
                 if (OptionsFind.Behavior == Data.Filtering.FindPanelBehavior.Search) FindNext(_focused);
             };
-            GridControl.PinnedScroll.ValueChanged += (s, e) => { if (!_syncing) LayoutChanged(); };
+            GridControl.PinnedScroll.ValueChanged += (s, e) =>
+            {
+                if (_syncing) return;
+                _syncing = true;
+                ShowColumns();
+                _syncing = false;
+            };
         }
 
         /// <summary>
@@ -99,7 +135,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void NewTable()
         {
             var old = Table;
-            GridControl.Table = new DataGridView { Dock = DockStyle.Fill };
+            GridControl.Table = new GridTable { Dock = DockStyle.Fill };
             GridControl.Controls.Add(Table);
             Table.BringToFront();
             GridControl.Controls.Remove(old);
@@ -141,6 +177,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.MouseDown += (s, e) => OnMouseDown(e);
             t.MouseDoubleClick += (s, e) => { if (t.HitTest(e.X, e.Y).RowIndex >= Top || t.HitTest(e.X, e.Y).RowIndex < 0) OnDoubleClick(e); };
             t.DataError += (s, e) => e.ThrowException = false;
+            t.RowHeightInfoNeeded += (s, e) => e.Height = RowHeight(e.RowIndex);
         }
 
         private GridColumn Col(int index) => index < 0 ? null : (GridColumn) Table.Columns[index].Tag;
@@ -227,30 +264,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 }
 
-                var visible = VisibleColumns;
-                var pinned = visible.Count(c => c.Fixed == FixedStyle.Left);
-                var scroll = GridControl.PinnedScroll;
-                scroll.Visible = pinned > 0 && pinned < visible.Count;
-                t.ScrollBars = scroll.Visible ? ScrollBars.Vertical : ScrollBars.Both;
-                scroll.Maximum = Math.Max(0, visible.Count - pinned - 1);
-                var skip = scroll.Visible ? scroll.Value : 0;
-                var index = 0;
-                foreach (var c in visible.Concat(Columns.Except(visible)))
-                {
-                    var dc = c.GridColumnControl;
-                    dc.Visible = visible.IndexOf(c) >= 0 && (c.Fixed == FixedStyle.Left || visible.IndexOf(c) - pinned >= skip);
-                    dc.DisplayIndex = index++;
-                    dc.HeaderText = c.Caption;
-                    dc.Width = Math.Max(c.Width, 5);
-                    dc.DefaultCellStyle.WrapMode = c.ColumnEdit is RepositoryItemMemoEdit ? DataGridViewTriState.True : DataGridViewTriState.False;
-                    dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
-                        : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
-                }
-
+                ShowColumns();
                 if (Appearance.Row.Font != null) t.DefaultCellStyle.Font = Appearance.Row.Font;
                 if (Appearance.HeaderPanel.Font != null) t.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
-                t.AutoSizeRowsMode = OptionsView.RowAutoHeight && Columns.Any(c => c.ColumnEdit is RepositoryItemMemoEdit)
-                    ? DataGridViewAutoSizeRowsMode.DisplayedCells : DataGridViewAutoSizeRowsMode.None;
 
                 // Mono draws no cell text taller than its row, so rows follow the font.
                 var rowHeight = (Appearance.Row.Font ?? t.Font).Height + 9;
@@ -261,7 +277,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                     t.RowTemplate.Height = rowHeight;
                     _shownTop = Top;
                 }
+                var kept = t.RowCount;
                 if (t.Columns.Count > 0) t.RowCount = _visible.Count + Top;
+                // Rows made anew ask their heights; rows kept may now show other data rows.
+                for (var r = Top; r < Math.Min(kept, t.RowCount); r++) t.UpdateRowHeightInfo(r, false);
                 ShowFocus();
                 t.Invalidate();
             }
@@ -269,6 +288,55 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 _syncing = false;
             }
+        }
+
+        /// <summary>
+        /// Shows the visible columns in order, the pinned ones first; while some are pinned the
+        /// others show from the view's own scroll position on.
+        /// </summary>
+        private void ShowColumns()
+        {
+            var visible = VisibleColumns;
+            var pinned = visible.Count(c => c.Fixed == FixedStyle.Left);
+            var scroll = GridControl.PinnedScroll;
+            scroll.Visible = pinned > 0 && pinned < visible.Count;
+            Table.ScrollBars = scroll.Visible ? ScrollBars.Vertical : ScrollBars.Both;
+            scroll.Maximum = Math.Max(0, visible.Count - pinned - 1);
+            var skip = scroll.Visible ? scroll.Value : 0;
+            var index = 0;
+            foreach (var c in visible.Concat(Columns.Except(visible)))
+            {
+                var dc = c.GridColumnControl;
+                dc.Visible = visible.IndexOf(c) >= 0 && (c.Fixed == FixedStyle.Left || visible.IndexOf(c) - pinned >= skip);
+                dc.DisplayIndex = index++;
+                dc.HeaderText = c.Caption;
+                dc.Width = Math.Max(c.Width, 5);
+                dc.DefaultCellStyle.WrapMode = c.ColumnEdit is RepositoryItemMemoEdit ? DataGridViewTriState.True : DataGridViewTriState.False;
+                dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
+                    : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+            }
+        }
+
+        /// <summary>The scroll position nearest the current one at which the focused column shows whole beside the pinned ones.</summary>
+        private int ScrollToFocus()
+        {
+            var visible = VisibleColumns;
+            var pinned = visible.Count(c => c.Fixed == FixedStyle.Left);
+            var skip = GridControl.PinnedScroll.Value;
+            var i = visible.IndexOf(_focusedColumn) - pinned;
+            if (i < 0) return skip;
+            var room = Table.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - visible.Take(pinned).Sum(c => c.Width);
+            for (skip = Math.Min(skip, i); skip < i && visible.Skip(pinned + skip).Take(i - skip + 1).Sum(c => c.Width) > room; skip++) { }
+            return skip;
+        }
+
+        /// <summary>A data row is as tall as the most lines in its memo cells while RowAutoHeight is on; other rows hold one line.</summary>
+        private int RowHeight(int row)
+        {
+            var h = HandleAt(row - Top);
+            var lines = row < Top || !IsDataRow(h) || !OptionsView.RowAutoHeight ? 1
+                : Columns.Where(c => c.ColumnEdit is RepositoryItemMemoEdit).Select(c => GetText(_rows[h], c).Split('\n').Length).DefaultIfEmpty(1).Max();
+            return lines * (Appearance.Row.Font ?? Table.Font).Height + 9;
         }
 
         internal void ShowFocus()
@@ -280,6 +348,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             _syncing = true;
             try
             {
+                if (GridControl.PinnedScroll.Visible && ScrollToFocus() != GridControl.PinnedScroll.Value)
+                {
+                    GridControl.PinnedScroll.Value = ScrollToFocus();
+                    ShowColumns();
+                }
                 var cell = Table.Rows[pos + Top].Cells[_focusedColumn.GridColumnControl.Index];
                 if (Table.CurrentCell != cell) Table.CurrentCell = cell;
             }

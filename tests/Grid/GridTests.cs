@@ -162,6 +162,10 @@ namespace Tests.Grid
                 tab.SetSearchTerm("exe");
                 Table(tab).Rows[0].Cells[View(tab).Columns["Desc"].AbsoluteIndex].Value = "C";
                 Assert.Equal(2, tab.VisibleRows);
+                host.ClientSize = new System.Drawing.Size(300, 70);
+                tab.MoveLastRow();
+                host.ClientSize = new System.Drawing.Size(300, 300);
+                Assert.NotEqual(0, Table(tab).GetRowDisplayRectangle(0, false).Height);
                 tab.ClearFilter();
                 Assert.Equal((3, ""), (tab.VisibleRows, View(tab).FindFilterText));
             }
@@ -267,6 +271,11 @@ namespace Tests.Grid
                 combo.EditValue = combo.Properties.Items.Cast<CheckedListBoxItem>().Single(i => (string) i.Value == "Macb");
                 string Pinned(TabContents t) => string.Join(",", View(t).Columns.Where(c => c.Fixed == FixedStyle.Left).Select(c => c.FieldName));
                 Assert.Equal("Line,Tag,Time,Desc,Macb", Pinned(tab));
+                host.ClientSize = new System.Drawing.Size(600, 300);
+                tab.MoveLastColumn();
+                Table(tab).Refresh();
+                System.Drawing.Rectangle Shown(string field) => Table(tab).GetColumnDisplayRectangle(View(tab).Columns[field].AbsoluteIndex, false);
+                Assert.Equal((1, true), (Shown("Line").Left, Shown("Timestomped").Width > 0 && Shown("Timestomped").Right <= 600));
 
                 tab.SaveLayout();
                 File.Delete(Path.Combine(Layouts, typeof(PinSpec).FullName + ".layout.local"));
@@ -365,12 +374,14 @@ namespace Tests.Grid
             {
                 var spec = Typed("a");
                 ((Row) spec.DataList[0]).Seen = new DateTime(2021, 5, 6, 7, 8, 9);
+                ((Row) spec.DataList[0]).TimeZone = "UTC\nCET";
                 var tab = Open(host, spec);
                 var view = View(tab);
                 var cells = Table(tab).Rows[1].Cells;
                 Assert.Equal(("2020-01-02 03:04", "2021-05-06 07:08"), (cells[view.Columns["Time"].AbsoluteIndex].Value, cells[view.Columns["Seen"].AbsoluteIndex].Value));
                 Assert.IsType<RepositoryItemMemoEdit>(view.Columns["TimeZone"].ColumnEdit);
                 Assert.Equal(DataGridViewTriState.True, Table(tab).Columns[view.Columns["TimeZone"].AbsoluteIndex].DefaultCellStyle.WrapMode);
+                Assert.True(Table(tab).Rows[1].Height > Table(tab).Rows[0].Height);
                 Assert.Equal(("macb", "SI<FN"), (view.Columns["Macb"].Caption, view.Columns["Timestomped"].Caption));
                 var table = Table(tab);
                 bool Edits(string field) { table.CurrentCell = table.Rows[1].Cells[view.Columns[field].AbsoluteIndex]; var e = table.BeginEdit(false); table.EndEdit(); return e; }
