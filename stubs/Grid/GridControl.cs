@@ -348,9 +348,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             _syncing = true;
             try
             {
-                if (GridControl.PinnedScroll.Visible && ScrollToFocus() != GridControl.PinnedScroll.Value)
+                var skip = GridControl.PinnedScroll.Visible ? ScrollToFocus() : GridControl.PinnedScroll.Value;
+                if (skip != GridControl.PinnedScroll.Value)
                 {
-                    GridControl.PinnedScroll.Value = ScrollToFocus();
+                    GridControl.PinnedScroll.Value = skip;
                     ShowColumns();
                 }
                 var cell = Table.Rows[pos + Top].Cells[_focusedColumn.GridColumnControl.Index];
