@@ -396,9 +396,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private List<DataGridViewCell> SelectedDataCells() =>
             Table.SelectedCells.Cast<DataGridViewCell>().Where(c => c.RowIndex >= Top && IsDataRow(HandleAt(c.RowIndex - Top))).ToList();
 
-        /// <summary>The handles of the data rows that hold selected cells, in shown order.</summary>
+        /// <summary>The handles of the rows (group rows too) that hold selected cells, in shown order.</summary>
         public int[] GetSelectedRows() =>
-            SelectedDataCells().Select(c => c.RowIndex).Distinct().OrderBy(r => r).Select(r => HandleAt(r - Top)).ToArray();
+            Table.SelectedCells.Cast<DataGridViewCell>().Where(c => c.RowIndex >= Top).Select(c => c.RowIndex).Distinct().OrderBy(r => r).Select(r => HandleAt(r - Top)).ToArray();
 
         public void ClearSelection() => Table.ClearSelection();
 
