@@ -250,6 +250,16 @@ namespace Tests.Grid
                 tab.MoveToNextTagged();
                 Assert.Equal(3, Focused(tab));
 
+                var grouped = Typed("a", "b", "c", "d");
+                tab = Open(host, grouped);
+                View(tab).Columns["Macb"].GroupIndex = 0;
+                tab.ToggleGroup(true);
+                View(tab).ClearSelection();
+                foreach (var r in new[] { 3, 4, 5 })
+                    Table(tab).Rows[r].Cells[View(tab).Columns["Desc"].AbsoluteIndex].Selected = true;
+                tab.TagRows();
+                Assert.Equal(new[] { true, false, false, true }, grouped.DataList.Cast<Row>().Select(r => r.Tag));
+
                 var expando = Expando("x", "y");
                 tab = Open(host, expando);
                 View(tab).SelectCells(1, View(tab).Columns["Name"], 1, View(tab).Columns["Name"]);
@@ -307,7 +317,9 @@ namespace Tests.Grid
                     View(tab).Columns["Desc"].Width = 123;
                     tab.SaveLayout();
                     File.Move(local, shipped);
-                    tab = Open(host, Typed<LayoutSpec>("a", "b"));
+                    // Another reader lets the shipped layout be read only, as a read-only install folder does.
+                    using (new FileStream(shipped, FileMode.Open, FileAccess.Read, FileShare.Read))
+                        tab = Open(host, Typed<LayoutSpec>("a", "b"));
                     Assert.Equal((0, 123), (View(tab).Columns["Desc"].VisibleIndex, View(tab).Columns["Desc"].Width));
 
                     View(tab).Columns["Meta"].VisibleIndex = 0;

@@ -179,7 +179,9 @@ namespace TimelineExplorer.Controls
             var newFont = new Font(fontName, size);
 
             // The font is kept so that the cell-contents MiniView opened on double-click can use
-            // the same size and face.
+            // the same size and face. The font it replaces is released once the grid no longer
+            // uses it.
+            var oldFont = _font;
             _font = newFont;
 
             // BeginUpdate/EndUpdate batches all the appearance changes into a single repaint.
@@ -189,6 +191,7 @@ namespace TimelineExplorer.Controls
                 appeanceObject.Font = newFont;
             }
             gridView2.EndUpdate();
+            oldFont?.Dispose();
         }
 
         public void SaveLayout()
@@ -202,8 +205,8 @@ namespace TimelineExplorer.Controls
 
             try
             {
-                // FileMode.Create truncates an existing layout file. Failures to open it fall to
-                // the outer catch and are swallowed with no message.
+                // FileMode.Create truncates an existing layout file. A folder or file that may not
+                // be written falls to the outer catch, which shows the permissions message.
                 using (var stream = new FileStream(layoutFile, FileMode.Create))
                 {
                     var options = new OptionsLayoutGrid
@@ -245,6 +248,12 @@ namespace TimelineExplorer.Controls
                             "There was an error. Message: " + ex.Message, "Error saving layout", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                 }
+            }
+            catch (UnauthorizedAccessException uae)
+            {
+                XtraMessageBox.Show(
+                    "Could not save layout due to permissions issue. Check your permissions or start Timeline Explorer as an administrator. Error: " +
+                    uae.Message, "Error saving layout", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             catch (Exception)
             {
@@ -290,7 +299,7 @@ namespace TimelineExplorer.Controls
 
             if (File.Exists(layoutFile))
             {
-                using (var stream = new FileStream(layoutFile, FileMode.Open))
+                using (var stream = new FileStream(layoutFile, FileMode.Open, FileAccess.Read))
                 {
                     var options = new OptionsLayoutGrid
                     {
@@ -305,10 +314,13 @@ namespace TimelineExplorer.Controls
                     catch (Exception)
                     {
                         // The stream is closed before the delete because the open handle would
-                        // block it. The layout that failed to restore is removed, so the next load
-                        // reads the Default copy instead.
+                        // block it. A local layout that failed to restore is removed, so the next
+                        // load reads the Default copy instead; the Default copy itself is kept.
                         stream.Close();
-                        File.Delete(layoutFile);
+                        if (layoutFile == GetLayoutFilename(true))
+                        {
+                            File.Delete(layoutFile);
+                        }
                     }
                 }
             }
@@ -442,6 +454,12 @@ namespace TimelineExplorer.Controls
                 // Row handles follow the view's sort and filter, so each one is mapped back to its
                 // index in DataList before that list is read.
                 var row = gridView2.GetDataSourceRowIndex(selectedRow);
+
+                // A selected group row has no index in DataList.
+                if (row < 0)
+                {
+                    continue;
+                }
 
                 if (Plugin.DataList[row] is IFileSpecData datum3)
                 {
